@@ -61,6 +61,14 @@ namespace BrariTia
             }
         }
 
+        public override Type EditType
+        {
+            get
+            {
+                return typeof(DataGridViewNumericUpDownEditingControl);
+            }
+        }
+
         public override Type ValueType
         {
             get
@@ -79,5 +87,78 @@ namespace BrariTia
         }
 
         private static Type defaultValueType = typeof(Decimal);
+    }
+
+    class DataGridViewNumericUpDownEditingControl : NumericUpDown, IDataGridViewEditingControl
+    {
+        public DataGridView EditingControlDataGridView { get; set; }
+
+        public int EditingControlRowIndex { get; set; }
+
+        public bool EditingControlValueChanged { get; set; }
+
+        public object EditingControlFormattedValue
+        {
+            get
+            {
+                return Value.ToString();
+            }
+            set
+            {
+                Text = value as string;
+            }
+        }
+
+        public Cursor EditingPanelCursor
+        {
+            get
+            {
+                return base.Cursor;
+            }
+        }
+
+        public bool RepositionEditingControlOnValueChange
+        {
+            get
+            {
+                return false;
+            }
+        }
+
+        public object GetEditingControlFormattedValue( DataGridViewDataErrorContexts context )
+        {
+            return EditingControlFormattedValue;
+        }
+
+        public void ApplyCellStyleToEditingControl( DataGridViewCellStyle dataGridViewCellStyle )
+        {
+            Font = dataGridViewCellStyle.Font;
+            ForeColor = dataGridViewCellStyle.ForeColor;
+            BackColor = dataGridViewCellStyle.BackColor;
+        }
+
+        public bool EditingControlWantsInputKey( Keys keyData, bool dataGridViewWantsInputKey )
+        {
+            // Up and down change the count; other keys go to the grid as it decides.
+            switch (keyData & Keys.KeyCode)
+            {
+                case Keys.Up:
+                case Keys.Down:
+                    return true;
+                default:
+                    return !dataGridViewWantsInputKey;
+            }
+        }
+
+        public void PrepareEditingControlForEdit( bool selectAll )
+        {
+        }
+
+        protected override void OnValueChanged( EventArgs e )
+        {
+            EditingControlValueChanged = true;
+            EditingControlDataGridView.NotifyCurrentCellDirty( true );
+            base.OnValueChanged( e );
+        }
     }
 }

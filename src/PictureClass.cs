@@ -14,7 +14,7 @@ namespace BrariTia
 		/// OrderSize and OrderCount are parallel arrays indexed like
 		/// SysPictureSize.Instance.SizeArray; both are rebuilt, so earlier counts are discarded.
 		/// </summary>
-		public PictureSize[]	OrderSize;
+		public SIZE[]			OrderSize;
 		public int[]			OrderCount;
 		public int				SelectedSizeIndex;		// 選択されているサイズ一覧上のインデックス値
 		public bool				IsSetItem;				// ライブ配送のみで使用する変数で指定サイズが内側セットアイテムの場合はtrue
@@ -45,11 +45,11 @@ namespace BrariTia
 		{
 			SysPictureSize	sps = SysPictureSize.Instance;
 			int				max = sps.SizeArray.Count;
-			OrderSize			= new PictureSize[max];
+			OrderSize			= new SIZE[max];
 			OrderCount			= new int[max];
 			for(int i = 0; i < max; i++)
 			{
-				PictureSize ps			= (PictureSize)(sps.SizeArray[i]);
+				SIZE ps			= (SIZE)(sps.SizeArray[i]);
 				OrderSize[i]			= ps;
 				OrderCount[i]			= 0;
 				if(sps.SelectedID == i)
@@ -68,11 +68,11 @@ namespace BrariTia
 		{
 			SysPictureSize	sps = SysPictureSize.Instance;
 			int max = sps.SizeArray.Count;
-			OrderSize = new PictureSize[max];
+			OrderSize = new SIZE[max];
 			OrderCount = new int[max];
 			for (int i = 0; i < max; i++)
 			{
-				PictureSize ps = (PictureSize)(sps.SizeArray[i]);
+				SIZE ps = (SIZE)(sps.SizeArray[i]);
 				OrderSize[i] = ps;
 				OrderCount[i] = 0;
 				if (size_id == i)
@@ -81,6 +81,17 @@ namespace BrariTia
 					SelectedSizeIndex = i;
 				}
 			}
+		}
+	}
+
+	// 写真画像クラス：デジカメ写真１枚のファイルパスを持つ
+	internal class PictureClass
+	{
+		public string			FilePath;
+
+		public PictureClass(string fpath)
+		{
+			FilePath		= fpath;
 		}
 	}
 
