@@ -49,8 +49,7 @@ namespace BrariTia
 			OrderCount			= new int[max];
 			for(int i = 0; i < max; i++)
 			{
-				SIZE ps			= (SIZE)(sps.SizeArray[i]);
-				OrderSize[i]			= ps;
+				OrderSize[i]			= (SIZE)sps.SizeArray[i];
 				OrderCount[i]			= 0;
 				if(sps.SelectedID == i)
 				{
@@ -72,8 +71,7 @@ namespace BrariTia
 			OrderCount = new int[max];
 			for (int i = 0; i < max; i++)
 			{
-				SIZE ps = (SIZE)(sps.SizeArray[i]);
-				OrderSize[i] = ps;
+				OrderSize[i] = (SIZE)sps.SizeArray[i];
 				OrderCount[i] = 0;
 				if (size_id == i)
 				{
