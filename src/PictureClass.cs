@@ -95,7 +95,7 @@ namespace BrariTia
 
 	internal class GoodsOrder
 	{
-		public string	GoosName;
+		public string	GoodsName;
 		public string	GoodsID;
 		public string	GoodsPrice;
 		public int		OrderCount;
